@@ -1,0 +1,11 @@
+using Rentavia.GameSystem.Component;
+using UnityEngine;
+
+/// <summary>
+/// Declared in the global namespace, outside Rentavia.GameSystem.Input.
+/// </summary>
+public enum VirtualButtonType
+{
+	Joystick,
+	Keyboard
+}
