@@ -1,7 +1,6 @@
 using Rentavia.GameSystem.Core;
 using Rentavia.GameSystem.Game;
 using UnityEngine;
-using UnityEngine.SocialPlatforms;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 
@@ -37,7 +36,20 @@ public class Ingame : MonoBehaviour, IPausable
     // Update is called once per frame
     void Update()
     {
+        //If paused, don't continue
+        if (Root.GameController.GetCurrentState() == GameState.Paused) return;
 
+        // The overlays open above the room, which stays loaded under them.
+        if (Root.Input.GetButtonUp("Inventory"))
+        {
+            Root.Workflow.GetCurrentWorkflowElement().SetParameter("NextElement", "Inventory_Main");
+            Root.Workflow.GetCurrentWorkflowElement().End(true);
+        }
+        else if (Root.Input.GetButtonUp("Cancel"))
+        {
+            Root.Workflow.GetCurrentWorkflowElement().SetParameter("NextElement", "PauseMenu");
+            Root.Workflow.GetCurrentWorkflowElement().End(true);
+        }
     }
     public void OnPause()
     {

@@ -1,4 +1,3 @@
-using Rentavia.GameSystem.Component;
 using UnityEngine;
 
 /// <summary>
@@ -6,6 +5,6 @@ using UnityEngine;
 /// </summary>
 public enum VirtualButtonType
 {
-	Joystick,
+	Button,
 	Keyboard
 }

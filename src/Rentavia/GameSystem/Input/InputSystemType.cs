@@ -1,4 +1,3 @@
-using Rentavia.GameSystem.Component;
 using UnityEngine;
 
 namespace Rentavia.GameSystem.Input
