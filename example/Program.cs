@@ -176,6 +176,7 @@ public static class Program
         AudioSource a = c as AudioSource;
         if (a != null && a.isPlaying) return string.Format(CultureInfo.InvariantCulture, "AudioSource {0} playing at volume {1}", a.clip.name, a.volume);
         if (c.tag == "Player" && c is Transform) return "Player at " + c.transform.position;
+        if (c is Transform && c.transform.rotation.eulerAngles.y != 0) return "turned " + c.transform.rotation.eulerAngles;
         return null;
     }
 
