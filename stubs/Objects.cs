@@ -1,5 +1,4 @@
 // Stand-in for Unity: objects, game objects, components and their hierarchy.
-using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
