@@ -55,11 +55,6 @@ namespace UnityEngine
 		{
 			return SceneManager.AllActiveObjects ().SelectMany (go => go.components.OfType<T> ()).ToArray ();
 		}
-
-		public override string ToString ()
-		{
-			return name;
-		}
 	}
 
 	public class GameObject : Object
@@ -86,14 +81,6 @@ namespace UnityEngine
 
 		public Transform transform {
 			get { return (Transform)components [0]; }
-		}
-
-		public GameObject gameObject {
-			get { return this; }
-		}
-
-		public bool activeSelf {
-			get { return active; }
 		}
 
 		public bool activeInHierarchy {
