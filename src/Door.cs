@@ -55,8 +55,8 @@ public class Door : MonoBehaviour, IPausable
 
         // The door whose CameFrom equals the stored SceneName.DoorName from the last door use is
         // the arrival point: the screen starts covered, fades out, and the player is placed at
-        // EnterPosition.
-        if(this.CameFrom == Root.Workflow.GetParameterValue<string>("Ingame.CameFrom", string.Empty))
+        // EnterPosition. A door whose CameFrom is empty is never the arrival point.
+        if(this.CameFrom != string.Empty && this.CameFrom == Root.Workflow.GetParameterValue<string>("Ingame.CameFrom", string.Empty))
         {
             //play audio
             GetComponent<AudioSource>().clip = AudioClosing;

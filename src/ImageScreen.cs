@@ -29,6 +29,7 @@ public class ImageScreen : MonoBehaviour
         if (!Image)
         {
             Root.Workflow.GetCurrentWorkflowElement().End(false);
+            return;
         }
 
         // Workflow parameters override the inspector values, which serve as defaults.

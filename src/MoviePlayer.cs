@@ -27,6 +27,7 @@ public class MoviePlayer : MonoBehaviour
 
 		if (!player) {
 			Root.Workflow.GetCurrentWorkflowElement ().End (false);
+			return;
 		}
 
 		this.GetComponent<AudioSource> ().clip = player.audioClip;
@@ -38,8 +39,8 @@ public class MoviePlayer : MonoBehaviour
 
 	private void Update ()
 	{
-		// The movie is skipped with Cancel or ends once it stops playing.
-		if (Root.Input.GetButtonUp ("Cancel") || !player.isPlaying) {
+		// The movie is skipped with Cancel or ends once it stops playing; with no movie loaded only Cancel ends it.
+		if (Root.Input.GetButtonUp ("Cancel") || (player && !player.isPlaying)) {
 			Root.Workflow.GetCurrentWorkflowElement ().End (false);
 		}
 	}

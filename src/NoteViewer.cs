@@ -58,7 +58,7 @@ public class NoteViewer : MonoBehaviour
 		// both.
 		if (current_page == 0) {
 			PageUpButton.gameObject.SetActive (false);
-			PageDownButton.gameObject.SetActive (true);
+			PageDownButton.gameObject.SetActive (note.GetNumberOfPages () > 1);
 		} else if (current_page == note.GetNumberOfPages () - 1) {
 			PageUpButton.gameObject.SetActive (true);
 			PageDownButton.gameObject.SetActive (false);

@@ -104,6 +104,7 @@ public class JobTests
     public void DoorsAreLockedUntilTheKeyAndLeadOn()
     {
         string output = Play.Run(Walkthrough);
+        Assert.Contains("Player at (0.0, 0.0, 0.0)", Play.LineAfter(output, "> click NewGame", "  Ingame/Player:"));
         Assert.Contains("IngameText: Text \"The door is locked.\"", output);
         Assert.Contains("Player at (20.0, 0.0, 0.0)", Play.LineAfter(output, "HELL!!", "  Ingame/Player:"));
         Assert.Contains("Fade: RawImage none RGBA(0.000, 0.000, 0.000, -0.", Play.LineAfter(output, "HELL!!", "  Ingame/Fade:"));
