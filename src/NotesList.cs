@@ -20,7 +20,7 @@ public class NotesList : MonoBehaviour
 		// With no notes, the layout group and size fitter are turned off and the container is
 		// stretched to its parent, so the message fills the whole area.
 		if (Root.Inventory.GetNoteIDS ().Count == 0) {
-			GameObject message_obj = (GameObject)Instantiate (NoNotesMessage);
+			GameObject message_obj = Instantiate (NoNotesMessage);
 			NotesContainer.GetComponent<VerticalLayoutGroup> ().enabled = false;
 			NotesContainer.GetComponent<ContentSizeFitter> ().enabled = false;
 
@@ -43,7 +43,7 @@ public class NotesList : MonoBehaviour
 
 		// The loop runs zero times when the inventory has no notes.
 		foreach (int id in Root.Inventory.GetNoteIDS()) {
-			GameObject item_obj = (GameObject)Instantiate (NoteButton);
+			GameObject item_obj = Instantiate (NoteButton);
 
 			item_obj.GetComponentInChildren <Text> ().text = Root.Notes.GetNote (id).Name;
 			// The object is named after the note ID, for example "3".

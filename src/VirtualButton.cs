@@ -17,8 +17,7 @@ public class VirtualButton : MonoBehaviour, IPointerEnterHandler, IPointerExitHa
     // Use this for initialization
     void Start()
     {
-        UnityEngine.Events.UnityAction act = delegate { OnClick(); };
-        this.GetComponent<Button>().onClick.AddListener(act);
+        this.GetComponent<Button>().onClick.AddListener(delegate { OnClick(); });
     }
     
     // Update is called once per frame
@@ -46,12 +45,12 @@ public class VirtualButton : MonoBehaviour, IPointerEnterHandler, IPointerExitHa
         {
             // The last argument keeps an earlier down-flag, so a press that began this frame still
             // reads as down after release.
-            Root.Input.SetButton(AxisName, true, (Root.Input.GetButtonDown(AxisName)) ? true : false);
+            Root.Input.SetButton(AxisName, true, Root.Input.GetButtonDown(AxisName));
             Root.Input.SetAxis(AxisName, 0.0f);
         }
         else
         {
-            Root.Input.SetKey(KeyName, true, (Root.Input.GetKeyDown(KeyName)) ? true : false);
+            Root.Input.SetKey(KeyName, true, Root.Input.GetKeyDown(KeyName));
             Root.Input.SetAxis(AxisName, 0.0f);
         }
     }
