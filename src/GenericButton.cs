@@ -20,8 +20,7 @@ public class GenericButton : MonoBehaviour, IPointerEnterHandler, IPointerExitHa
         GetComponent<AudioSource>().volume = Root.Preferences.GetParameterValue<float>("SFXVolume", 1.0f);
         GetComponentInChildren<Text>().color = NormalColor;
 
-        UnityEngine.Events.UnityAction act = delegate { OnButtonClicked(); };
-        this.GetComponent<Button>().onClick.AddListener(act);
+        this.GetComponent<Button>().onClick.AddListener(delegate { OnButtonClicked(); });
 	}
 	
 	// Update is called once per frame

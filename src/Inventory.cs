@@ -38,22 +38,20 @@ public class Inventory : MonoBehaviour
         { 
             // Copying the loop index gives each closure its own value; capturing i itself would
             // make every listener see the final index.
-            var i2 = i;
-            UnityEngine.Events.UnityAction action2 = delegate
+            var local_i = i;
+            Buttons[i].Button.onClick.AddListener(delegate
             {
-                OnButtonClicked(Buttons[i2]);
-            };
-            Buttons[i].Button.onClick.AddListener(action2);
+                OnButtonClicked(Buttons[local_i]);
+            });
         }
 
         for (var i = 0; i < CommandButtons.Length; i++)
         {
-            var i2 = i;
-            UnityEngine.Events.UnityAction action2 = delegate
+            var local_i = i;
+            CommandButtons[i].Button.onClick.AddListener(delegate
             {
-                OnCommandClicked(i2);
-            };
-            CommandButtons[i].Button.onClick.AddListener(action2);
+                OnCommandClicked(local_i);
+            });
         }
 
         // Opening on category 0 with no items uses -1, so no item is looked up.

@@ -14,7 +14,7 @@ public class Options : MonoBehaviour
 	{
 		ResolutionDropdown.ClearOptions ();
 		var options = new System.Collections.Generic.List<string> ();
-		var options2 = new System.Collections.Generic.List<string> ();
+		var qualityOptions = new System.Collections.Generic.List<string> ();
 		// Options are built in Screen.resolutions order, so the dropdown index maps back into that
 		// array in OnApplyClicked.
 		foreach (var res in Screen.resolutions) {
@@ -29,9 +29,9 @@ public class Options : MonoBehaviour
 
 		QualityDropdown.ClearOptions ();
 		foreach (var qualLevel in QualitySettings.names) {
-			options2.Add (qualLevel);
+			qualityOptions.Add (qualLevel);
 		}
-		QualityDropdown.AddOptions (options2);
+		QualityDropdown.AddOptions (qualityOptions);
 		// Quality names are listed in level order, so the dropdown index equals the quality level.
 		QualityDropdown.value = QualitySettings.GetQualityLevel ();
 
