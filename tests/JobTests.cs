@@ -1,7 +1,7 @@
 using Xunit;
 
 /// <summary>
-/// One test a job of ../shared/JOBS.md, each playing the example in its own process.
+/// One test a job the game offers, each playing the example in its own process.
 /// </summary>
 public class JobTests
 {
